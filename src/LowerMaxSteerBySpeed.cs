@@ -5,11 +5,11 @@ using UnityEngine;
 public class LowerMaxSteerBySpeed : MonoBehaviour
 {
     public AnimationCurve speedCurve;
-    private CarControl carControl;
+    private CarMain carControl;
 
     public virtual void Start()
     {
-        carControl = ((CarControl) this.GetComponent("CarControl"));
+        carControl = ((CarMain) this.GetComponent("CarMain"));
     }
 
     public virtual void Update()
