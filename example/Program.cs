@@ -33,6 +33,5 @@ while (Console.ReadLine() is string line)
         tilt.Update();
     lower.Update();
     carMain.FixedUpdate();
-    Time.time += Time.deltaTime;
     Console.WriteLine($"speed {carMain.rigidbody.velocity.z:0.##} steerMax {carMain.steerMax:0.##} steer {carMain.steerAngle:0.##} brake lights {(brakeLight.activeSelf ? "on" : "off")}");
 }

@@ -30,12 +30,12 @@ public class AcceleratorSteering : MonoBehaviour
         dir.z = Input.acceleration.x;
         if (dir.sqrMagnitude > 1)
             dir.Normalize();
-        dir *= Time.deltaTime;
+        dir *= 0.02f;
 
         //Set the value of the car moving, between -1 (fully left) and 1 (fully right)
         if (dir.z > -0.0005f && dir.z < 0.0005f)
             dir.z = 0;
-        // E.g. tilt 0.5 at 0.02 s per frame gives 0.5 * 0.02 * 50 = 0.5; larger results clamp to
+        // E.g. tilt 0.5 gives 0.5 * 0.02 * 50 = 0.5 at any frame rate; larger results clamp to
         // -1..1.
         dir.z *= 50.0f;
         if (dir.z > 1)

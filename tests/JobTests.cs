@@ -60,6 +60,7 @@ public class JobTests
         AcceleratorSteering tilt = car.AddComponent<AcceleratorSteering>();
         tilt.carMainScript = carMain;
         tilt.Start();
+        Time.deltaTime = 0.01f;
         Assert.False(tilt.enabled);
         Input.acceleration.x = 0.4267f;
         tilt.Update();
