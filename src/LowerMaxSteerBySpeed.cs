@@ -9,7 +9,7 @@ public class LowerMaxSteerBySpeed : MonoBehaviour
 
     public virtual void Start()
     {
-        carControl = ((CarMain) this.GetComponent("CarMain"));
+        carControl = (CarMain) this.GetComponent("CarMain");
     }
 
     public virtual void Update()
